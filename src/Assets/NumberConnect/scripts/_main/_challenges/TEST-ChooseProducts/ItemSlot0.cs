@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class ItemSlot0 : MonoBehaviour 
+{
+    [SerializeField] private LayerMask itemLayer0;
+     private bool isitemMatched;
+
+    // Start is called before the first frame update
+    public void Start()
+    {
+        Debug.Log("this script for Item 0 and Slot 0 is working broooooo");
+        
+    }
+
+    // Update is called once per frame
+    public void Update()
+    {
+      RaycastHit2D ray = Physics2D.Raycast(transform.position, transform.up, Mathf.Infinity,itemLayer0);
+
+        if(ray.collider != null)
+        {
+          Debug.Log("RaycastHit : " + ray.collider.gameObject.name);
+          isitemMatched = true;
+        }
+    }
+
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class ItemSlot5 : MonoBehaviour
+{
+    [SerializeField] private LayerMask itemLayer5;
+    private bool isitemMatched;
+    // Start is called before the first frame update
+    public void Start()
+    {
+        Debug.Log("this script for Item 5 and Slot 5 is working broooooo");
+        
+    }
+
+    // Update is called once per frame
+    public void Update()
+    {
+      RaycastHit2D ray = Physics2D.Raycast(transform.position, transform.up, Mathf.Infinity,itemLayer5);
+
+        if(ray.collider != null)
+        {
+          Debug.Log("RaycastHit : " + ray.collider.gameObject.name);
+          isitemMatched = true;
+        }
+    }
+}

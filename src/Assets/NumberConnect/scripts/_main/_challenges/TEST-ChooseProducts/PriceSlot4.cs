@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class PriceSlot4 : MonoBehaviour
+{
+     [SerializeField] private LayerMask priceLayer2;
+    private bool isitemMatched;
+    // Start is called before the first frame update
+    public void Start()
+    {
+        Debug.Log("this script for pricing on the 2nd layer is working broooooo");
+        
+    }
+
+    // Update is called once per frame
+    public void Update()
+    {
+      RaycastHit2D ray = Physics2D.Raycast(transform.position, transform.up, Mathf.Infinity,priceLayer2);
+
+        if(ray.collider != null)
+        {
+          Debug.Log("RaycastHit : " + ray.collider.gameObject.name);
+          isitemMatched = true;
+        }
+    }
+
+}
