@@ -190,10 +190,10 @@ public class Player
 
     Text Text(string name, string text, bool active = true)
     {
-        var shown = Add<Text>(name);
-        shown.text = text;
-        shown.gameObject.SetActive(active);
-        return shown;
+        var label = Add<Text>(name);
+        label.text = text;
+        label.gameObject.SetActive(active);
+        return label;
     }
 
     Image Image(string name)
