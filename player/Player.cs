@@ -154,9 +154,8 @@ public class Player
         Button("Sell4", () => selling.ProfitEarned3(0f));
         Button("Sell3", () => selling.ProfitEarned4(0f));
         var cart = (SlotChecker0)slots[6];
-        Set(cart, "cartAmount", 6f);
         Set(cart, "cartButton0", Button("AddToCart", cart.AddtoCart));
-        Set(cart, "cartText", Text("Cart", "Cart :6"));
+        Set(cart, "cartText", Text("Cart", "Cart :5"));
         Set(cart, "cartlimitText", Text("CartLimit", "Cart limit reached", false));
         Button("Back", changer.PreviousChallenge);
         Button("Pause", changer.UpdateSceneStatus);
@@ -226,7 +225,7 @@ public class Player
 
     static void Appear(MonoBehaviour slot, Button button)
     {
-        Set(slot, "appearanceSpeed", 10f);
+        Set(slot, "appearanceSpeed", 1f);
         Set(slot, "buttonToAppear", button);
     }
 

@@ -10,7 +10,7 @@ using Xunit;
 
 public class JobTests : IDisposable
 {
-    static readonly string[] ToSell = { "click Play", "drag Clothing ItemSlots", "click Buy", "click Next" };
+    static readonly string[] ToSell = { "click Play", "drag Clothing ItemSlots", "wait 1", "click Buy", "click Next" };
     readonly Player player = new Player();
 
     public void Dispose() => Time.timeScale = 1f;
@@ -43,7 +43,7 @@ public class JobTests : IDisposable
         Assert.Equal("Bank Account : 1220", TextOf("Balance"));
         Assert.Null(GameObject.Find("Next"));
         Assert.Contains("Buy can't be pressed", Play("click Buy"));
-        Play("drag Clothing ItemSlots", "click Buy");
+        Play("drag Clothing ItemSlots", "wait 1", "click Buy");
         Assert.Equal("Bank Account : 0", TextOf("Balance"));
         Assert.NotNull(GameObject.Find("Next"));
     }
@@ -53,7 +53,7 @@ public class JobTests : IDisposable
     {
         Play("click Play");
         Drops(Player.BuySlots, "");
-        Play("click Buy", "click Next");
+        Play("wait 1", "click Buy", "click Next");
         Drops(Player.SellSlots, "");
         Drops(Player.PriceSlots, "Price");
     }
@@ -76,9 +76,13 @@ public class JobTests : IDisposable
         Assert.False(buy.interactable);
         Assert.Equal(0f, buy.colors.normalColor.a);
         Play("drag Clothing ItemSlots");
+        Assert.False(buy.interactable);
+        Play("wait 1");
         Assert.True(buy.interactable);
         Assert.True(buy.colors.normalColor.a >= 1f);
         Assert.Equal(Color.blue.b, buy.colors.normalColor.b);
+        Play("drag Clothing ItemSlot0");
+        Assert.False(buy.interactable);
     }
 
     [Fact]
@@ -87,19 +91,23 @@ public class JobTests : IDisposable
         Play(ToSell);
         Assert.False(ButtonOf("Sell6").interactable);
         Assert.Null(GameObject.Find("MarketChange"));
-        Play("drag Generator SlotChecker");
+        Play("drag Generator SlotChecker", "wait 1");
         Assert.True(ButtonOf("Sell6").interactable);
         Assert.False(ButtonOf("Sell7").interactable);
-        Play("drag GeneratorPrice PriceSlot6");
+        Play("drag GeneratorPrice PriceSlot6", "wait 1");
         Assert.True(ButtonOf("Sell7").interactable);
         Assert.NotNull(GameObject.Find("MarketChange"));
+        Play("drag Generator SlotChecker5", "drag GeneratorPrice PriceSlot5");
+        Assert.False(ButtonOf("Sell6").interactable);
+        Assert.False(ButtonOf("Sell7").interactable);
+        Assert.Null(GameObject.Find("MarketChange"));
     }
 
     [Fact]
     public void SellingShowsTheProfitOfTheItemsSold()
     {
         Play(ToSell);
-        Play("drag GeneratorPrice PriceSlot6", "drag Generator SlotChecker");
+        Play("drag GeneratorPrice PriceSlot6", "drag Generator SlotChecker", "wait 1");
         Assert.Null(GameObject.Find("Win"));
         Play("click Sell7");
         Assert.Equal("Total Profit Earned :350", TextOf("Profit"));
@@ -115,6 +123,10 @@ public class JobTests : IDisposable
     public void CartShowsItsLimitForShowTimeThenRefusesMore()
     {
         Play(ToSell);
+        Play("click AddToCart");
+        Assert.Equal("Cart :6", TextOf("Cart"));
+        Assert.True(ButtonOf("AddToCart").interactable);
+        Assert.Null(GameObject.Find("CartLimit"));
         Play("click AddToCart", "wait 2.875");
         Assert.Equal("Cart :7", TextOf("Cart"));
         Assert.NotNull(GameObject.Find("CartLimit"));
@@ -128,14 +140,14 @@ public class JobTests : IDisposable
     [Fact]
     public void ButtonsChangeScenesAndQuitGoesHome()
     {
-        string[] steps = { "click Play", "click Home", "click Rules", "click Back", "click Play", "drag Clothing ItemSlots", "click Buy", "click Next", "click Back" };
-        int[] scenes = { 2, 0, 1, 0, 2, 2, 2, 3, 2 };
+        string[] steps = { "click Play", "click Home", "click Rules", "click Back", "click Play", "drag Clothing ItemSlots", "wait 1", "click Buy", "click Next", "click Back" };
+        int[] scenes = { 2, 0, 1, 0, 2, 2, 2, 2, 3, 2 };
         for (int i = 0; i < steps.Length; i++)
         {
             Play(steps[i]);
             Assert.Equal(scenes[i], SceneManager.GetActiveScene().buildIndex);
         }
-        Play("drag Clothing ItemSlots", "click Buy", "click Next");
+        Play("drag Clothing ItemSlots", "wait 1", "click Buy", "click Next");
         Assert.False(player.quit);
         Play("click Quit");
         Assert.True(player.quit);

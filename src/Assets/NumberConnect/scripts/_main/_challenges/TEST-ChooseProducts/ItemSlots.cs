@@ -46,7 +46,7 @@ public class ItemSlots : MonoBehaviour
         Debug.Log(" the button is now fully visible w color and you can click on it");
         
       }
-      else
+      if(ray.collider == null)
       {
         buttonToAppear.interactable = false;
         isitemMatched = false ;

@@ -77,7 +77,7 @@ public class PriceSlot6 : MonoBehaviour
         Debug.Log(" the SELLL button is now fully visible w color and you can click on it to sell");
         
       }
-      else
+      if(ray.collider == null)
       {
         buttonToAppear.interactable = false;
         isitemMatched = false ;

@@ -50,7 +50,7 @@ public class SlotChecker : MonoBehaviour
         Debug.Log(" the SELLL button is now fully visible w color and you can click on it to sell");
         
       }
-      else
+      if(ray.collider == null)
       {
         buttonToAppear.interactable = false;
         isitemMatched = false ;

@@ -47,7 +47,7 @@ public class SlotChecker0 : MonoBehaviour
        
         
       }
-      else
+      else if(cartAmount > 7)
       {
         Debug.Log("You cannot add more items to the cart. Cart limit reached.");
         cartButton0.interactable = false;
