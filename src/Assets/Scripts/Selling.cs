@@ -61,12 +61,12 @@ public class Selling : MonoBehaviour
 
   }
 
-  public void ProfitEarned0(float TotalProfit)
+  public void ProfitEarned0(float totalProfit)
   {
     ProfitSharing();
-    TotalProfit = profit0 + profit1 + profit2 + profit3 + profit4 + profit5 + profit6;
-    Debug.Log("The Total Profit Earned is : " + TotalProfit.ToString());
-    profitText.text = "Total Profit Earned :" + TotalProfit.ToString();
+    totalProfit = profit0 + profit1 + profit2 + profit3 + profit4 + profit5 + profit6;
+    Debug.Log("The Total Profit Earned is : " + totalProfit.ToString());
+    profitText.text = "Total Profit Earned :" + totalProfit.ToString();
     winText.gameObject.SetActive(true);
   }
 
@@ -78,29 +78,29 @@ public class Selling : MonoBehaviour
     profitText.text = "Current Profit/Loss : " + totalProfit.ToString();
   }
 
-     public void ProfitEarned2(float totalProfit1)
+     public void ProfitEarned2(float totalProfit)
   {
     ProfitSharing();
-    totalProfit1 = profit0 + profit1 + profit2 + profit3 + profit4;
-    Debug.Log("the total profit earned is : " + totalProfit1.ToString());
-      profitText.text =  "Current Profit/Loss : " + totalProfit1.ToString();
+    totalProfit = profit0 + profit1 + profit2 + profit3 + profit4;
+    Debug.Log("the total profit earned is : " + totalProfit.ToString());
+      profitText.text =  "Current Profit/Loss : " + totalProfit.ToString();
 
   }
 
-       public void ProfitEarned3(float totalProfit2)
+       public void ProfitEarned3(float totalProfit)
   {
     ProfitSharing();
-    totalProfit2 = profit0 + profit1 + profit2 + profit3;
-    Debug.Log("the total profit earned is : " + totalProfit2.ToString());
-      profitText.text =  "Current Profit/Loss : " + totalProfit2.ToString();
+    totalProfit = profit0 + profit1 + profit2 + profit3;
+    Debug.Log("the total profit earned is : " + totalProfit.ToString());
+      profitText.text =  "Current Profit/Loss : " + totalProfit.ToString();
   }
 
-        public void ProfitEarned4(float totalProfit3)
+        public void ProfitEarned4(float totalProfit)
   {
     ProfitSharing();
-    totalProfit3 = profit0 + profit1 + profit2;
-    Debug.Log("the total profit earned is : " + totalProfit3.ToString());
-       profitText.text =  "Current Profit/Loss : " + totalProfit3.ToString();
+    totalProfit = profit0 + profit1 + profit2;
+    Debug.Log("the total profit earned is : " + totalProfit.ToString());
+       profitText.text =  "Current Profit/Loss : " + totalProfit.ToString();
   }
 
 }
